@@ -436,20 +436,20 @@ public class ScoreHandler : MonoBehaviour
 
     void BuyItemItem2()
     {
-        // The purchase price is subtracted from the stored Highscore value, and the field
-        // highscore is then written back under that key.
-        totalscore = PlayerPrefs.GetInt("Highscore", totalscore) - item2value;
+        // The purchase price is subtracted from the stored TotalScore, and the new balance is
+        // saved under that key.
+        totalscore = PlayerPrefs.GetInt("TotalScore", totalscore) - item2value;
         item2buyed = "true";
         PlayerPrefs.SetString("Item2buyed", item2buyed);
-        PlayerPrefs.SetInt("Highscore", highscore);
+        PlayerPrefs.SetInt("TotalScore", totalscore);
 
     }
     void BuyItemItem3()
     {
-        totalscore = PlayerPrefs.GetInt("Highscore", totalscore) - item3value;
+        totalscore = PlayerPrefs.GetInt("TotalScore", totalscore) - item3value;
         item3buyed = "true";
         PlayerPrefs.SetString("Item3buyed", item3buyed);
-        PlayerPrefs.SetInt("Highscore", highscore);
+        PlayerPrefs.SetInt("TotalScore", totalscore);
 
     }
     void Restart()

@@ -199,6 +199,10 @@ public class newmenu : MonoBehaviour {
 						GoogleIAB.purchaseProduct (OBMENOInApps.Instance.allSkus[1]);
 					}
 				}
+				if (freecashbtn.GetScreenRect().Contains(Input.mousePosition)) {
+					BuyCashBack();
+					FreeCashIn();
+				}
 				if (freehome.GetScreenRect().Contains(Input.mousePosition)) {
 					if (hope == 0) {
 						FreeCashBack();
@@ -347,31 +351,31 @@ public class newmenu : MonoBehaviour {
 							if (item == 1)
 							{ 
 								PlayerPrefs.SetInt ("player2buyed", (player2buyed = 1));
-								totscore -= 100000;
+								totscore -= playerprice [item];
 							}
 
 							if (item == 2)
 							{
 								PlayerPrefs.SetInt ("player3buyed", (player3buyed = 1));
-								totscore -= 40000;
+								totscore -= playerprice [item];
 							}
 
 							if (item == 3)
 							{
 								PlayerPrefs.SetInt ("player4buyed", (player4buyed = 1));
-								totscore -= 80000;
+								totscore -= playerprice [item];
 							}
 
 							if (item == 4) 
 							{
 								PlayerPrefs.SetInt ("player5buyed", (player5buyed = 1));
-								totscore -= 300000;
+								totscore -= playerprice [item];
 							}
 
 							if (item == 5)
 							{
 								PlayerPrefs.SetInt ("player6buyed", (player6buyed = 1));
-								totscore -= 500000;
+								totscore -= playerprice [item];
 								Debug.Log (string.Empty + totscore);
 							}
 							// Marks the character as owned right away, so the next tap takes the
@@ -701,7 +705,7 @@ public class newmenu : MonoBehaviour {
 		iTween.MoveTo(availableamount.gameObject, iTween.Hash("y",1.5f,"time",.1f,"easeType", "easeInBack"));
 		
 
-		ChangeAudio();
+		StartCoroutine("ChangeAudio");
 		iTween.MoveTo(freecashbtn.gameObject, iTween.Hash("y",1.5f,"delay", .1f,"easeType", "easeInOutQuad"));
 		iTween.MoveTo(buycashbtn.gameObject, iTween.Hash("y",1.5f,"delay", .1f,"easeType", "easeInOutQuad"));		
 		iTween.MoveTo(menuTitle.gameObject, iTween.Hash("x", .18f,"y", 1.75f,"easeType", "easeOutExpo"));
@@ -887,10 +891,12 @@ public class newmenu : MonoBehaviour {
 	
 	#region IAP
 	/// <summary>
-	/// Only refreshes which purchase buttons are shown.
+	/// Registers the billing handlers and refreshes which purchase buttons are shown.
 	/// </summary>
 	void InitStore ()
 	{
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
 		checkLocks ();
 	}
 
