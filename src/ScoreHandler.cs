@@ -416,9 +416,8 @@ public class ScoreHandler : MonoBehaviour
             // and 1710. ttime no longer changes here because GoBackInGame has already cancelled
             // Timer.
             timescore = ttime * UnityEngine.Random.Range(10, 20);
-            totalscore += coins;
-            // This assignment replaces the result of the line above. The stored total plus this
-            // run's coins becomes the new total: stored 120 and coins 7 give 127.
+            // The stored total plus this run's coins becomes the new total: stored 120 and coins 7
+            // give 127.
             totalscore = PlayerPrefs.GetInt("TotalScore", ScoreHandler.totalscore) + coins;
             PlayerPrefs.SetInt("TotalScore", totalscore);
             SubmitHighscore();
