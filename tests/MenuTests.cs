@@ -130,12 +130,17 @@ public class MenuTests : SceneTest
 		}
 	}
 
+	void TryToBuyCharacterTwo (int saved)
+	{
+		PlayerPrefs.SetInt ("TotalScore", saved);
+		Open ();
+		Do ("click PLAY", "wait 3", "click nnext", "wait 0.3", "click uplay", "wait 0.1");
+	}
+
 	[Fact]
 	public void BuyingACharacterTakesItsPrice ()
 	{
-		PlayerPrefs.SetInt ("TotalScore", 20000);
-		Open ();
-		Do ("click PLAY", "wait 3", "click nnext", "wait 0.3", "click uplay", "wait 0.1");
+		TryToBuyCharacterTwo (20000);
 		Assert.Equal (1, PlayerPrefs.GetInt ("player2buyed"));
 		Assert.Equal (5000, PlayerPrefs.GetInt ("TotalScore"));
 		Assert.Equal ("5000", Text ("availableamount"));
@@ -145,9 +150,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void TooFewCoinsBuyNothing ()
 	{
-		PlayerPrefs.SetInt ("TotalScore", 14999);
-		Open ();
-		Do ("click PLAY", "wait 3", "click nnext", "wait 0.3", "click uplay", "wait 0.1");
+		TryToBuyCharacterTwo (14999);
 		Assert.Equal (0, PlayerPrefs.GetInt ("player2buyed"));
 		Assert.Equal (14999, PlayerPrefs.GetInt ("TotalScore"));
 		Assert.Equal ("buy", Texture ("uplay"));
