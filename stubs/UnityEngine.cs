@@ -213,10 +213,7 @@ namespace UnityEngine
 		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
 	}
 
-	public struct Quaternion
-	{
-		public float x, y, z, w;
-	}
+	public struct Quaternion { }
 
 	public static class Mathf
 	{
