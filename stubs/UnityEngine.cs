@@ -418,9 +418,14 @@ namespace UnityEngine
 		/// Calls the method of that name (any visibility) with as many of the values as it takes, and
 		/// starts it as a coroutine when it returns one. An exception is printed, as the engine does.
 		/// </summary>
+		static MethodInfo Method (Component target, string method)
+		{
+			return target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+
 		internal static object Call (Component target, string method, params object[] values)
 		{
-			MethodInfo found = target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo found = Method (target, method);
 			if (found == null)
 				return null;
 			try {
@@ -438,7 +443,7 @@ namespace UnityEngine
 		{
 			bool received = false;
 			foreach (MonoBehaviour behaviour in target.components.OfType<MonoBehaviour> ().ToList ())
-				if (behaviour.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null) {
+				if (Method (behaviour, method) != null) {
 					received = true;
 					Call (behaviour, method, values);
 				}
