@@ -196,14 +196,14 @@ public class ScoreHandler : MonoBehaviour
 
             if (pausei.GetScreenRect().Contains(Input.mousePosition))
             {
-                // The HUD is hidden first, then the pause menu slides in. The in-game pause button
-                // moves off after a one-second delay, and Test freezes time 0.1 s later.
+                // The HUD is hidden first, then the pause menu slides in and the in-game pause
+                // button moves off, all in 0.1 s, before Test freezes time.
                 DummyBackInGame();
                 iTween.MoveTo(pausebg.gameObject, iTween.Hash("x", 0.05, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 iTween.MoveTo(pmore.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 iTween.MoveTo(resume.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 iTween.MoveTo(phome.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
-                iTween.MoveTo(ingamepause.gameObject, iTween.Hash("y", 1.5, "delay", 1.0, "easeType", iTween.EaseType.easeOutBack));
+                iTween.MoveTo(ingamepause.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 StartCoroutine("Test");
             }
             if (runagain.GetScreenRect().Contains(Input.mousePosition))
@@ -253,7 +253,7 @@ public class ScoreHandler : MonoBehaviour
                 iTween.MoveTo(resume.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 iTween.MoveTo(phome.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
 
-                iTween.MoveTo(ingamepause.gameObject, iTween.Hash("y", 1.5, "delay", 1.0, "easeType", iTween.EaseType.easeOutBack));
+                iTween.MoveTo(ingamepause.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 StartCoroutine("Test");
             }
             if (resume.GetScreenRect().Contains(Input.mousePosition))
