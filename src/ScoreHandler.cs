@@ -572,11 +572,11 @@ public class ScoreHandler : MonoBehaviour
         
         // The HUD is hidden before the save-me panel and the countdown appear.
         DummyBackInGame();
-        iTween.MoveTo(saveme.gameObject, iTween.Hash("y", 0.3, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
-        iTween.MoveTo(saveMeTitle.gameObject, iTween.Hash("y", 0.62, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
-        iTween.MoveTo(saveHeart.gameObject, iTween.Hash("y", 0.54, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
-        iTween.MoveTo(timecount.gameObject, iTween.Hash("y", 0.53, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
-        iTween.MoveTo(livescount.gameObject, iTween.Hash("y", 0.595, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(saveme.gameObject, iTween.Hash("y", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(saveMeTitle.gameObject, iTween.Hash("y", 0.62, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(saveHeart.gameObject, iTween.Hash("y", 0.54, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(timecount.gameObject, iTween.Hash("y", 0.53, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
+        iTween.MoveTo(livescount.gameObject, iTween.Hash("y", 0.595, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
 
         check1 = false;
         time = 3;
@@ -596,11 +596,11 @@ public class ScoreHandler : MonoBehaviour
             DummyShowInGame();
             player = GameObject.FindWithTag("Player");
             player.gameObject.BroadcastMessage("LivesCheck", livecheck);
-            iTween.MoveTo(saveme.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
-            iTween.MoveTo(saveMeTitle.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
-            iTween.MoveTo(saveHeart.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
-            iTween.MoveTo(timecount.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
-            iTween.MoveTo(livescount.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easType", iTween.EaseType.easeOutSine));
+            iTween.MoveTo(saveme.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
+            iTween.MoveTo(saveMeTitle.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
+            iTween.MoveTo(saveHeart.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
+            iTween.MoveTo(timecount.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
+            iTween.MoveTo(livescount.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutSine));
         }
 
     }
