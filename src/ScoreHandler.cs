@@ -103,6 +103,7 @@ public class ScoreHandler : MonoBehaviour
         // background covers the whole display at any resolution.
         scorebg.pixelInset = new Rect((-Screen.width) / 2, (-Screen.height) / 2, Screen.width, Screen.height);
         totalscore = 0;
+        coins = 0;
 
 		tscore = GameObject.Find ("tscore").guiText;
 		totscore = GameObject.Find("totalscore").guiText;
@@ -221,8 +222,8 @@ public class ScoreHandler : MonoBehaviour
                 player.gameObject.SendMessage("RestartPlayer1");
                
                 dead = false;
-                // coins is static and keeps its value across scene loads, so it is zeroed
-                // explicitly for the new run. Start resets totalscore but leaves coins alone.
+                // The scene is not reloaded, so coins is zeroed here for the new run, as Start
+                // zeroes it after a scene load.
                 coins = 0;
                 score = 0;
                 DummyBackInGame();

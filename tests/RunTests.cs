@@ -135,11 +135,13 @@ public class RunTests : SceneTest
 		string shown = Shown ();
 		AssertShown (shown, "uplay", "nnext");
 		Assert.DoesNotContain ("  scorebg:", shown);
-		Do ("click uplay", "wait 2", "send ScoreHandler ShowHighScore", "wait 3.2");
+		Do ("click uplay", "wait 2", "send ScoreHandler AddScore", "send ScoreHandler ShowHighScore", "wait 3.2");
 		ScoreHandler before = Score;
 		Do ("click sHome");
 		Assert.Contains ("Ads: ShowAd MENU (no ad shown)", Printed);
 		Assert.NotSame (before, Score);
+		Do ("wait 1");
+		Assert.Equal (0, ScoreHandler.coins);
 	}
 
 	[Fact]
@@ -173,7 +175,7 @@ public class RunTests : SceneTest
 	}
 
 	[Fact]
-	public void CheckLevelReloadsTheSceneTwoSecondsLaterAndCoinsSurvive ()
+	public void CheckLevelReloadsTheSceneTwoSecondsLaterWithNoCoins ()
 	{
 		Open ();
 		Do ("send ScoreHandler AddScore", "send ScoreHandler AddScore");
@@ -182,7 +184,7 @@ public class RunTests : SceneTest
 		Assert.Same (before, Score);
 		Do ("wait 0.2");
 		Assert.NotSame (before, Score);
-		Assert.Equal (2, ScoreHandler.coins);
+		Assert.Equal (0, ScoreHandler.coins);
 	}
 
 	[Fact]
