@@ -138,8 +138,8 @@ public class ScoreHandler : MonoBehaviour
         Debug.Log(PlayerPrefs.GetInt("TotalLives", lives));
         // Font sizes scale with screen height. For example, a 1080-pixel-tall screen gives a
         // countdown of 108 and a lives count of 54.
-        timecount.guiText.fontSize = (int)((Screen.height) / 10);
-        livescount.guiText.fontSize = (int)((Screen.height) / 20);
+        timecount.guiText.fontSize = Screen.height / 10;
+        livescount.guiText.fontSize = Screen.height / 20;
     }
     void Update()
     {
@@ -349,8 +349,8 @@ public class ScoreHandler : MonoBehaviour
         tscorei.guiText.text = score.ToString();
         // ShowInGame sizes HUD text at height/30, while DummyShowInGame uses height/25. On a
         // 1080-pixel screen that is 36 versus 43, so the text grows after the first pause or save.
-        tscorei.guiText.fontSize = (int)((Screen.height) / 30);
-        ttimei.guiText.fontSize = (int)((Screen.height) / 30);
+        tscorei.guiText.fontSize = Screen.height / 30;
+        ttimei.guiText.fontSize = Screen.height / 30;
         // Only ShowInGame resets the play timer and starts it. DummyShowInGame brings the HUD back
         // without touching ttime, so the run time carries on after a pause or a save.
         ttime = 0;
@@ -371,8 +371,8 @@ public class ScoreHandler : MonoBehaviour
         iTween.MoveTo(tscorei.gameObject, iTween.Hash("y", 0.96, "delay", 0.5, "easeType", iTween.EaseType.easeInQuad));
         iTween.MoveTo(ttimei.gameObject, iTween.Hash("y", 0.98, "delay", 0.5, "easeType", iTween.EaseType.easeInQuad));
         tscorei.guiText.text = score.ToString();
-        tscorei.guiText.fontSize = (int)((Screen.height) / 25);
-        ttimei.guiText.fontSize = (int)((Screen.height) / 25);
+        tscorei.guiText.fontSize = Screen.height / 25;
+        ttimei.guiText.fontSize = Screen.height / 25;
     }
     void Timer()
     {
@@ -506,15 +506,15 @@ public class ScoreHandler : MonoBehaviour
         iTween.MoveTo(ingamepause.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
 
         timebonus.guiText.text=timescore.ToString();
-        timebonus.guiText.fontSize = (int)((Screen.height) / 30);
+        timebonus.guiText.fontSize = Screen.height / 30;
         coinscore.guiText.text = coins.ToString();
-        coinscore.guiText.fontSize = (int)((Screen.height) / 30);
+        coinscore.guiText.fontSize = Screen.height / 30;
         hscore.guiText.text = PlayerPrefs.GetInt("Highscore", highscore).ToString();
-        hscore.guiText.fontSize = (int)((Screen.height) / 30);
+        hscore.guiText.fontSize = Screen.height / 30;
         tscore.guiText.text = score.ToString();
-        tscore.guiText.fontSize = (int)((Screen.height) / 30);
+        tscore.guiText.fontSize = Screen.height / 30;
         totscore.guiText.text = PlayerPrefs.GetInt("TotalScore", ScoreHandler.totalscore).ToString();
-        totscore.guiText.fontSize = (int)((Screen.height) / 30);
+        totscore.guiText.fontSize = Screen.height / 30;
 
         // The fail ad is requested at 2.1 s, matching the delay of the last score-panel tween.
         Invoke("RequestToLoadAds", 2.1f);
@@ -609,7 +609,7 @@ public class ScoreHandler : MonoBehaviour
     void CheckTimer()
     {
         timecount.guiText.text = time.ToString();
-        timecount.guiText.fontSize = (int)((Screen.height) / 10);
+        timecount.guiText.fontSize = Screen.height / 10;
         
         
         // Pre-decrement runs after the current value is shown. Starting from 3, ticks one second
