@@ -129,7 +129,7 @@ public class newmenu : MonoBehaviour {
 		// If TotalScore has never been saved, the value currently held by ScoreHandler is used
 		// instead.
 		totscore = PlayerPrefs.GetInt ("TotalScore", ScoreHandler.totalscore);
-		((GUIText) availableamount).guiText.text = totscore.ToString ();
+		availableamount.guiText.text = totscore.ToString ();
 		PlayerPrefs.SetInt ("player1buyed", player1buyed = 1);
 		
 		InitStore ();
@@ -144,8 +144,8 @@ public class newmenu : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0)) {
 			
 		}
-		((GUIText) availableamount).guiText.text = totscore.ToString ();
-		((GUIText) availableamount).guiText.fontSize = (int)(Screen.height / 35f);	
+		availableamount.guiText.text = totscore.ToString ();
+		availableamount.guiText.fontSize = (int)(Screen.height / 35f);	
 	
 		// While destroyed is true, no menu button responds.
 		if (destroyed == false) 
@@ -335,7 +335,6 @@ public class newmenu : MonoBehaviour {
 
 						if (item == 1) {
 							PlayerPrefs.SetInt ("player2buyed", (player2buyed = 1));
-							totscore = totscore;
 							StartCoroutine ("ShareChange");
 						}
 					}
@@ -376,7 +375,7 @@ public class newmenu : MonoBehaviour {
 							{
 								PlayerPrefs.SetInt ("player6buyed", (player6buyed = 1));
 								totscore -= playerprice [item];
-								Debug.Log (string.Empty + totscore);
+								Debug.Log (totscore);
 							}
 							// Marks the character as owned right away, so the next tap takes the
 							// play path.
@@ -739,7 +738,7 @@ public class newmenu : MonoBehaviour {
 		print ("Scorehandler" + PlayerPrefs.GetInt ("TotalScore", ScoreHandler.totalscore));
 		totscore = PlayerPrefs.GetInt ("TotalScore", ScoreHandler.totalscore);
 		currentFieldOfView = 28.0f;
-		((GUIText) availableamount).guiText.text = totscore.ToString ();
+		availableamount.guiText.text = totscore.ToString ();
 	}
 	
 	/// <summary>
@@ -825,8 +824,8 @@ public class newmenu : MonoBehaviour {
 	/// </summary>
 	void  FreeCashIn ()
 	{
-		((GUIText) uaamount).guiText.text = availableamount.text.ToString ();
-		((GUIText) uaamount).guiText.fontSize = (int) (Screen.height / 35f);	
+		uaamount.guiText.text = availableamount.text;
+		uaamount.guiText.fontSize = (int) (Screen.height / 35f);	
 		iTween.MoveTo(uavailable.gameObject, iTween.Hash("y",0.91f,"delay",1.3f,"easeType","easeInBack"));
 		iTween.MoveTo(uplus.gameObject, iTween.Hash("y",0.93f,"delay",1.3f,"easeType","easeInBack"));
 		iTween.MoveTo(uaamount.gameObject, iTween.Hash("y",0.965f,"delay",1.3f,"easeType","easeInBack"));
