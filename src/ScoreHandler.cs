@@ -216,9 +216,8 @@ public class ScoreHandler : MonoBehaviour
                 // player. Menu receives UpgradeFadeIn before RestartPlayer1.
                 ScoreGoBack();
 				player = GameObject.FindWithTag("Player");
-                GameObject menu = GameObject.Find("Menu");
-                menu.gameObject.SendMessage("UpgradeFadeIn");
-                menu.gameObject.SendMessage("RestartPlayer1");
+                Menu.SendMessage("UpgradeFadeIn");
+                Menu.SendMessage("RestartPlayer1");
                 player.gameObject.SendMessage("RestartPlayer1");
                
                 dead = false;
@@ -477,8 +476,7 @@ public class ScoreHandler : MonoBehaviour
 		player = GameObject.FindWithTag("Player");
 		
 		
-		GameObject menu =	GameObject.Find("Menu");
-		menu.gameObject.SendMessage("RestartPlayer1");
+		Menu.SendMessage("RestartPlayer1");
 
         time = 3;
         

@@ -320,8 +320,7 @@ public class newmenu : MonoBehaviour {
 						cameramain.GetComponent<SmoothFollow>().enabled = true;
 						player = GameObject.FindWithTag ("Player");
 						StartCoroutine("WhilePlayerMoving");
-						GameObject GamePlayAudio = GameObject.Find ("GamePlayAudio");
-						GamePlayAudio.gameObject.SendMessage ("TunnelAudio");
+						GameObject.Find ("GamePlayAudio").SendMessage ("TunnelAudio");
 						scorehandler.gameObject.SendMessage("ShowInGame");
 					}
 				}
