@@ -198,14 +198,14 @@ public class ScoreHandler : MonoBehaviour
             if (pausei.GetScreenRect().Contains(Input.mousePosition))
             {
                 // The HUD is hidden first, then the pause menu slides in and the in-game pause
-                // button moves off, all in 0.1 s, before Test freezes time.
+                // button moves off, all in 0.1 s, before FreezeTimeAfterTweens freezes time.
                 DummyBackInGame();
                 iTween.MoveTo(pausebg.gameObject, iTween.Hash("x", 0.05, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 iTween.MoveTo(pmore.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 iTween.MoveTo(resume.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 iTween.MoveTo(phome.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
                 iTween.MoveTo(ingamepause.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
-                StartCoroutine("Test");
+                StartCoroutine("FreezeTimeAfterTweens");
             }
             if (runagain.GetScreenRect().Contains(Input.mousePosition))
             {
@@ -254,7 +254,7 @@ public class ScoreHandler : MonoBehaviour
                 iTween.MoveTo(phome.gameObject, iTween.Hash("x", 0.3, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
 
                 iTween.MoveTo(ingamepause.gameObject, iTween.Hash("y", 1.5, "time", 0.1, "easeType", iTween.EaseType.easeOutBack));
-                StartCoroutine("Test");
+                StartCoroutine("FreezeTimeAfterTweens");
             }
             if (resume.GetScreenRect().Contains(Input.mousePosition))
             {
@@ -297,7 +297,7 @@ public class ScoreHandler : MonoBehaviour
     /// The wait lets the 0.1 s pause-menu tweens finish before timeScale 0 freezes scaled time. If
     /// timeScale were set at once, the menu would stop part way in.
     /// </summary>
-    IEnumerator Test()
+    IEnumerator FreezeTimeAfterTweens()
     {
         yield return new WaitForSeconds(0.1f);
         Time.timeScale = 0;
@@ -462,7 +462,7 @@ public class ScoreHandler : MonoBehaviour
 
     }
 
-	void delay()
+	void SendPlayerRestart()
 	{
 		player.gameObject.SendMessage("RestartPlayer1");
 	}
@@ -471,7 +471,7 @@ public class ScoreHandler : MonoBehaviour
     {
         Debug.Log("Level fail >>>>>>>-----");
 		// The player restart is sent 0.7 s later, while the menu receives its restart at once.
-		Invoke ("delay",0.7f);
+		Invoke ("SendPlayerRestart",0.7f);
 		
 		player = GameObject.FindWithTag("Player");
 		
