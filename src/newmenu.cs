@@ -250,11 +250,11 @@ public class newmenu : MonoBehaviour {
 					}
 
 				// Going back from 2 to 6 lands on 1 to 5, which is exactly the range
-				// forpreviewrobo handles.
+				// forpreviousrobo handles.
 				if (nprev.GetScreenRect().Contains(Input.mousePosition))
 					if (robonum > 1) {
 						robonum --;
-						Invoke("forpreviewrobo", 0.2f);
+						Invoke("forpreviousrobo", 0.2f);
 						print("preview");
 						
 					}
@@ -388,15 +388,14 @@ public class newmenu : MonoBehaviour {
 				if (soundoff.GetScreenRect().Contains(Input.mousePosition)) {
 					print ("sett sound");
 					PlayAudio();
-					// When sounds is true the game is muted: the listener volume is 0 and the
-					// button shows the "on" texture.
-					sounds = !sounds;
-					if (sounds == true)
+					// While muted, the listener volume is 0 and the button shows the "on" texture.
+					muted = !muted;
+					if (muted == true)
 					{
 						AudioListener.volume = 0f;
 						soundoff.guiTexture.texture = on;
 					}
-					if (sounds == false)
+					if (muted == false)
 					{
 						AudioListener.volume = 1f;
 						soundoff.guiTexture.texture = off;
@@ -546,7 +545,7 @@ public class newmenu : MonoBehaviour {
 	/// Applies the character chosen by the previous button. Only 1 to 5 can arrive here, because
 	/// prev decrements from at most 6.
 	/// </summary>
-	void forpreviewrobo ()
+	void forpreviousrobo ()
 	{
 		if (robonum == 1) {
 			print ("preview Robo C1");
@@ -1045,7 +1044,7 @@ public class newmenu : MonoBehaviour {
 		public GameObject player1,player2,player3,player4,player5,player6;
 		GUITexture PLAY, more, SETTINGS, upgrade1, upgrade2, upgrade3, uplay, settingsbg, soundoff, fb, settWhatsApp, smore, SettTitle, close;
 		public Texture off, on;
-	bool sounds, next;
+	bool muted, next;
 	/// <summary>
 	/// Static, so every newmenu instance shares the same carousel index.
 	/// </summary>
